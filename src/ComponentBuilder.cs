@@ -51,7 +51,7 @@ namespace Autodesk.Aec.Recipe
       {
         // A null idArray is forwarded as a null pointer. No managed check is made on either
         // argument.
-        Interop.Check(ComponentBuilder_AddHatchToBoundaries(this.GetImpObj(), newHatch != null ? (AcDbHatch *) newHatch.UnmanagedObject.ToPointer() : null, idArray != null ? (h *) idArray.UnmanagedObject.ToPointer() : null, makeAssociative, hatchStyle));
+        Interop.Check(ComponentBuilder_AddHatchToBoundaries(this.GetImpObj(), newHatch != null ? (AcDbHatch *) newHatch.UnmanagedObject.ToPointer() : null, idArray != null ? (AcDbObjectIdArray *) idArray.UnmanagedObject.ToPointer() : null, makeAssociative, hatchStyle));
       }
       GC.KeepAlive(this);
     }

@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.GraphicsInterface;
 
 namespace Autodesk.Aec.Recipe
 {

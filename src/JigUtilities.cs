@@ -1,6 +1,5 @@
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Runtime;
-using Autodesk.AutoCAD.Windows;
 using Autodesk.AutoCAD.DatabaseServices;
 
 namespace Autodesk.Aec.Recipe

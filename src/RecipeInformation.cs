@@ -5,12 +5,12 @@ namespace Autodesk.Aec.Recipe {
 	using System.Runtime.InteropServices;
 
 	[WrapperAttribute("AecRecipeInfo")]
-	public class RecipeInformation : RecipeInformationBase {
+	public class RecipeInformation : RecipeInformationAccess {
 		/// <summary>
 		/// Reinterprets the base class's native pointer as the AecRecipeInfo type named in the
 		/// wrapper attribute, so the calls below reach the recipe-specific native functions.
 		/// </summary>
-		internal new unsafe AecRecipeInfo* GetImpObj() => (AecRecipeInfo*) ((RecipeInformationBase) this).GetImpObj();
+		internal new unsafe AecRecipeInfo* GetImpObj() => (AecRecipeInfo*) ((RecipeInformationAccess) this).GetImpObj();
 
 		protected internal RecipeInformation(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete) {
 		}

@@ -1,0 +1,160 @@
+// Plain stand-in for the CAD host's managed API: only the members that the library calls, so that
+// its code builds and runs here. It is not the host; native objects live in the native stand-in
+// (native.c), made and freed through NativeHost.
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.AutoCAD.Runtime
+{
+  public sealed class WrapperAttribute : Attribute
+  {
+    public WrapperAttribute(string name) { Name = name; }
+    public string Name { get; }
+  }
+
+  public class Exception : System.Exception
+  {
+    public Exception(int status) : base("Error status " + status) {}
+  }
+
+  public class DisposableWrapper : IDisposable
+  {
+    internal bool AutoDelete;
+
+    protected DisposableWrapper(IntPtr unmanagedPointer, bool autoDelete)
+    {
+      UnmanagedObject = unmanagedPointer;
+      AutoDelete = autoDelete;
+    }
+
+    public IntPtr UnmanagedObject { get; private set; }
+
+    protected virtual void DeleteUnmanagedObject()
+    {
+      NativeHost.Free(UnmanagedObject);
+    }
+
+    public void Dispose()
+    {
+      if (AutoDelete && UnmanagedObject != IntPtr.Zero)
+      {
+        DeleteUnmanagedObject();
+      }
+      UnmanagedObject = IntPtr.Zero;
+    }
+  }
+
+  public class RXObject : DisposableWrapper
+  {
+    protected RXObject(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+
+    /// <summary>
+    /// Wraps a native object in the loaded type whose [Wrapper] name is the object's class name.
+    /// </summary>
+    public static DisposableWrapper Create(IntPtr unmanagedPointer, bool autoDelete)
+    {
+      if (unmanagedPointer == IntPtr.Zero)
+      {
+        return null;
+      }
+      string name = Marshal.PtrToStringUTF8(Marshal.ReadIntPtr(unmanagedPointer));
+      Type type = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes())
+        .First(t => !t.IsAbstract && t.GetCustomAttribute<WrapperAttribute>()?.Name == name);
+      return (DisposableWrapper) Activator.CreateInstance(type, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
+        null, new object[] { unmanagedPointer, autoDelete }, null);
+    }
+  }
+
+  public static class Interop
+  {
+    public static void Check(int status)
+    {
+      if (status != 0)
+      {
+        ThrowExceptionForErrorStatus(status);
+      }
+    }
+
+    public static void SetAutoDelete(DisposableWrapper wrapper, bool autoDelete)
+    {
+      if (wrapper != null)
+      {
+        wrapper.AutoDelete = autoDelete;
+      }
+    }
+
+    public static void ThrowExceptionForErrorStatus(int status)
+    {
+      throw new Exception(status);
+    }
+  }
+
+  /// <summary>
+  /// The host's own side: makes and frees native objects of the native stand-in by class name.
+  /// </summary>
+  public static class NativeHost
+  {
+    [DllImport("AecRcpNative", EntryPoint = "Host_Create")]
+    public static extern IntPtr Create([MarshalAs(UnmanagedType.LPUTF8Str)] string className);
+
+    [DllImport("AecRcpNative", EntryPoint = "Host_Free")]
+    public static extern void Free(IntPtr unmanagedObject);
+  }
+}
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+  using Autodesk.AutoCAD.Runtime;
+
+  [Wrapper("AcDbObject")]
+  public class DBObject : RXObject
+  {
+    protected internal DBObject(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+  }
+
+  [Wrapper("AcDbEntity")]
+  public class Entity : DBObject
+  {
+    protected internal Entity(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+  }
+
+  [Wrapper("AcDbHatch")]
+  public class Hatch : Entity
+  {
+    protected internal Hatch(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+  }
+
+  [Wrapper("AcDbBlockReference")]
+  public class BlockReference : Entity
+  {
+    protected internal BlockReference(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+  }
+
+  [Wrapper("AcDbObjectIdArray")]
+  public class ObjectIdCollection : DisposableWrapper
+  {
+    protected internal ObjectIdCollection(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+  }
+
+  public enum HatchStyle
+  {
+    Normal,
+  }
+
+  public sealed class Database
+  {
+  }
+}
+
+namespace Autodesk.AutoCAD.EditorInput
+{
+  public enum PromptStatus
+  {
+    OK,
+    Cancel,
+    Error,
+    Modeless,
+  }
+}

@@ -138,10 +138,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     protected internal ObjectIdCollection(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
   }
 
-  public enum HatchStyle
-  {
-    Normal,
-  }
+  public enum HatchStyle {}
 
   public sealed class Database
   {

@@ -92,7 +92,8 @@ namespace Autodesk.AutoCAD.Runtime
   }
 
   /// <summary>
-  /// The host's own side: makes and frees native objects of the native stand-in by class name.
+  /// The host's own side: makes and frees native objects of the native stand-in by class name, and
+  /// reads or sets their fields by name.
   /// </summary>
   public static class NativeHost
   {
@@ -101,6 +102,12 @@ namespace Autodesk.AutoCAD.Runtime
 
     [DllImport("AecRcpNative", EntryPoint = "Host_Free")]
     public static extern void Free(IntPtr unmanagedObject);
+
+    [DllImport("AecRcpNative", EntryPoint = "Host_Get")]
+    public static extern IntPtr Get(IntPtr unmanagedObject, [MarshalAs(UnmanagedType.LPUTF8Str)] string field);
+
+    [DllImport("AecRcpNative", EntryPoint = "Host_Set")]
+    public static extern void Set(IntPtr unmanagedObject, [MarshalAs(UnmanagedType.LPUTF8Str)] string field, IntPtr value);
   }
 }
 
@@ -123,6 +130,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
   [Wrapper("AcDbHatch")]
   public class Hatch : Entity
   {
+    public Hatch() : this(NativeHost.Create("AcDbHatch"), true) {}
+
     protected internal Hatch(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
   }
 
@@ -135,10 +144,17 @@ namespace Autodesk.AutoCAD.DatabaseServices
   [Wrapper("AcDbObjectIdArray")]
   public class ObjectIdCollection : DisposableWrapper
   {
+    public ObjectIdCollection() : this(NativeHost.Create("AcDbObjectIdArray"), true) {}
+
     protected internal ObjectIdCollection(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
   }
 
-  public enum HatchStyle {}
+  public enum HatchStyle
+  {
+    Normal,
+    Outer,
+    Ignore,
+  }
 
   public sealed class Database
   {

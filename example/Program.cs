@@ -55,3 +55,50 @@ Console.WriteLine($"LinearArrayIt: {JigUtilities.LinearArrayIt(builder)}");
 Console.WriteLine($"LinearArrayIt(width 10, spacing 2.5): {JigUtilities.LinearArrayIt(builder, 10, 2.5)}");
 Console.WriteLine($"LinearArrayIt(width 10, spacing 0): {JigUtilities.LinearArrayIt(builder, 10, 0)}");
 Console.WriteLine($"Blocks placed: {NativeHost.Get(builder.UnmanagedObject, "placed")}");
+
+// Component identifiers, made by the host for a recipe id and a database GUID.
+using var id = (ComponentIdentifier) RXObject.Create(NativeHost.CreateComponentIdentifier("Bolt", "{D1}"), true);
+Console.WriteLine($"New identifier valid: {id.IsValid}");
+id.TableIdentifier = 3;
+id.RowIdentifier = 7;
+Console.WriteLine($"Identifier {id.ComponentIdentifierString} (recipe {id.RecipeIdentifierString}, database {id.DatabaseGuid}), valid: {id.IsValid}");
+try
+{
+  id.RowIdentifier = -1;
+}
+catch (Autodesk.AutoCAD.Runtime.Exception e)
+{
+  Console.WriteLine($"RowIdentifier = -1: {e.Message}");
+}
+using var copy = (ComponentIdentifier) RXObject.Create(NativeHost.CreateComponentIdentifier("Nut", "{D2}"), true);
+Console.WriteLine($"Equal before op_Assign: {copy.op_Equality(id)}; after: {copy.op_Assign(id).op_Equality(id)}");
+copy.SetToNull();
+Console.WriteLine($"After SetToNull: valid {copy.IsValid}, equal {copy.op_Equality(id)}");
+
+// Recipe information, made by the host, and its parts.
+using var info = (RecipeInformation) RXObject.Create(NativeHost.Create("AecRecipeInfo"), true);
+Console.WriteLine($"Recipe information: {info.DatabaseData.GetType().Name}, {info.ParameterData.GetType().Name}, {info.RecipeData.GetType().Name}, {info.RecipeOptions.GetType().Name}, {info.Database.GetType().Name}");
+using var hatch = new Hatch();
+try
+{
+  info.GetFromObject(hatch);
+}
+catch (Autodesk.AutoCAD.Runtime.Exception e)
+{
+  Console.WriteLine($"GetFromObject on an object with none: {e.Message}");
+}
+info.SetOnObject(hatch);
+info.GetFromObject(hatch);
+info.RemoveFromObject(hatch);
+Console.WriteLine("SetOnObject, GetFromObject, RemoveFromObject: OK");
+info.SaveRecipeDataToXml(CacheKey.CacheForTool);
+info.LoadRecipeDataFromXML(CacheKey.CacheForTool);
+Console.WriteLine("SaveRecipeDataToXml and LoadRecipeDataFromXML under CacheForTool: OK");
+try
+{
+  info.SaveRecipeDataToXml((CacheKey) 5);
+}
+catch (Autodesk.AutoCAD.Runtime.Exception e)
+{
+  Console.WriteLine($"SaveRecipeDataToXml under an unknown key: {e.Message}");
+}

@@ -19,6 +19,7 @@ namespace Autodesk.Aec.Recipe
   internal struct AcDbEntity {}
   internal struct AcDbObject {}
   internal struct AcDbObjectIdArray {}
+  internal struct AcDbDatabase {}
 
   internal enum RcpStatus
   {
@@ -39,6 +40,11 @@ namespace Autodesk.Aec.Recipe
     [DllImport(Library)] internal static extern Acad.ErrorStatus RecipeInfoRemoveFromObject(AecRecipeInfo *info, AcDbObject *obj);
     [DllImport(Library)] internal static extern Acad.ErrorStatus RecipeInfoLoadRecipeDataFromXml(AecRecipeInfo *info, CaheKey key);
     [DllImport(Library)] internal static extern Acad.ErrorStatus RecipeInfoSaveRecipeDataToXml(AecRecipeInfo *info, CaheKey key);
+    [DllImport(Library)] internal static extern AecRcpDataGroup *RecipeInfoAccGetDatabaseData(AecRecipeInfoAcc *info);
+    [DllImport(Library)] internal static extern AecRcpDataGroup *RecipeInfoAccGetParameterData(AecRecipeInfoAcc *info);
+    [DllImport(Library)] internal static extern AecRecipeData *RecipeInfoAccGetRecipeData(AecRecipeInfoAcc *info);
+    [DllImport(Library)] internal static extern AecRecipeOptions *RecipeInfoAccGetRecipeOptions(AecRecipeInfoAcc *info);
+    [DllImport(Library)] internal static extern AcDbDatabase *RecipeInfoAccGetDatabase(AecRecipeInfoAcc *info);
   }
 
   public abstract partial class ComponentBuilder

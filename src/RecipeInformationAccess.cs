@@ -11,8 +11,8 @@ namespace Autodesk.Aec.Recipe
   public class RecipeInformationAccess : DisposableWrapper
   {
     /// <summary>
-    /// None of these fields is assigned in this class, so each getter returns whatever was set
-    /// elsewhere, or null.
+    /// Filled from the native object when the wrapper is made; the wrappers do not own what they
+    /// wrap.
     /// </summary>
     private DataGroup m_dbData;
     private DataGroup m_prData;
@@ -30,7 +30,17 @@ namespace Autodesk.Aec.Recipe
       }
     }
 
-    protected internal RecipeInformationAccess(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete) {}
+    protected internal RecipeInformationAccess(IntPtr unmanagedPointer, [MarshalAs(UnmanagedType.U1)] bool autoDelete) : base(unmanagedPointer, autoDelete)
+    {
+      unsafe
+      {
+        m_dbData = (DataGroup) RXObject.Create((IntPtr) NativeMethods.RecipeInfoAccGetDatabaseData(this.GetImpObj()), false);
+        m_prData = (DataGroup) RXObject.Create((IntPtr) NativeMethods.RecipeInfoAccGetParameterData(this.GetImpObj()), false);
+        m_rcData = (RecipeData) RXObject.Create((IntPtr) NativeMethods.RecipeInfoAccGetRecipeData(this.GetImpObj()), false);
+        m_rcOpts = (RecipeOptions) RXObject.Create((IntPtr) NativeMethods.RecipeInfoAccGetRecipeOptions(this.GetImpObj()), false);
+        m_db = (Database) RXObject.Create((IntPtr) NativeMethods.RecipeInfoAccGetDatabase(this.GetImpObj()), false);
+      }
+    }
 
     [Category("RecipeInformationAccess")]
     public DataGroup DatabaseData { get

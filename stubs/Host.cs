@@ -100,6 +100,13 @@ namespace Autodesk.AutoCAD.Runtime
     [DllImport("AecRcpNative", EntryPoint = "Host_Create")]
     public static extern IntPtr Create([MarshalAs(UnmanagedType.LPUTF8Str)] string className);
 
+    /// <summary>
+    /// Makes a native component identifier for a recipe id and a database GUID.
+    /// </summary>
+    [DllImport("AecRcpNative", EntryPoint = "Host_CreateComponentId")]
+    public static extern IntPtr CreateComponentIdentifier([MarshalAs(UnmanagedType.LPWStr)] string recipeId,
+      [MarshalAs(UnmanagedType.LPWStr)] string databaseGuid);
+
     [DllImport("AecRcpNative", EntryPoint = "Host_Free")]
     public static extern void Free(IntPtr unmanagedObject);
 
@@ -156,8 +163,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
     Ignore,
   }
 
-  public sealed class Database
+  [Wrapper("AcDbDatabase")]
+  public sealed class Database : RXObject
   {
+    internal Database(IntPtr unmanagedPointer, bool autoDelete) : base(unmanagedPointer, autoDelete) {}
   }
 }
 

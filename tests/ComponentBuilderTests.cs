@@ -5,13 +5,10 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Runtime;
 using Xunit;
 
+using static HostSide;
+
 public class ComponentBuilderTests
 {
-  // What the host does: makes a native object and hands its wrapper over.
-  static T FromHost<T>(string nativeClass) => (T) (object) RXObject.Create(NativeHost.Create(nativeClass), true);
-
-  static long Field(DisposableWrapper wrapper, string name) => (long) NativeHost.Get(wrapper.UnmanagedObject, name);
-
   [Fact]
   public void EntitiesAreAppendedAndTheLastComesBackAsItsOwnType()
   {

@@ -23,14 +23,7 @@ builder.AddHatchToBoundaries(new Hatch(), ids, false, HatchStyle.Outer);
 builder.AddToDatabaseNoXform((Entity) RXObject.Create(NativeHost.Create("AcDbEntity"), true));
 Console.WriteLine($"Last entity after AddToDatabaseNoXform: {builder.GetLastEntity().GetType().Name}");
 Console.WriteLine($"Entities in the builder: {NativeHost.Get(builder.UnmanagedObject, "count")}");
-try
-{
-  builder.AddToDatabase(null);
-}
-catch (Autodesk.AutoCAD.Runtime.Exception e)
-{
-  Console.WriteLine($"AddToDatabase(null): {e.Message}");
-}
+PrintError("AddToDatabase(null)", () => builder.AddToDatabase(null));
 NativeHost.Set(builder.UnmanagedObject, "xforms", 1);
 builder.PopXform();
 Console.WriteLine($"Transforms after PopXform: {NativeHost.Get(builder.UnmanagedObject, "xforms")}");
@@ -62,14 +55,7 @@ Console.WriteLine($"New identifier valid: {id.IsValid}");
 id.TableIdentifier = 3;
 id.RowIdentifier = 7;
 Console.WriteLine($"Identifier {id.ComponentIdentifierString} (recipe {id.RecipeIdentifierString}, database {id.DatabaseGuid}), valid: {id.IsValid}");
-try
-{
-  id.RowIdentifier = -1;
-}
-catch (Autodesk.AutoCAD.Runtime.Exception e)
-{
-  Console.WriteLine($"RowIdentifier = -1: {e.Message}");
-}
+PrintError("RowIdentifier = -1", () => id.RowIdentifier = -1);
 using var copy = (ComponentIdentifier) RXObject.Create(NativeHost.CreateComponentIdentifier("Nut", "{D2}"), true);
 Console.WriteLine($"Equal before op_Assign: {copy.op_Equality(id)}; after: {copy.op_Assign(id).op_Equality(id)}");
 copy.SetToNull();
@@ -79,14 +65,7 @@ Console.WriteLine($"After SetToNull: valid {copy.IsValid}, equal {copy.op_Equali
 using var info = (RecipeInformation) RXObject.Create(NativeHost.Create("AecRecipeInfo"), true);
 Console.WriteLine($"Recipe information: {info.DatabaseData.GetType().Name}, {info.ParameterData.GetType().Name}, {info.RecipeData.GetType().Name}, {info.RecipeOptions.GetType().Name}, {info.Database.GetType().Name}");
 using var hatch = new Hatch();
-try
-{
-  info.GetFromObject(hatch);
-}
-catch (Autodesk.AutoCAD.Runtime.Exception e)
-{
-  Console.WriteLine($"GetFromObject on an object with none: {e.Message}");
-}
+PrintError("GetFromObject on an object with none", () => info.GetFromObject(hatch));
 info.SetOnObject(hatch);
 info.GetFromObject(hatch);
 info.RemoveFromObject(hatch);
@@ -94,11 +73,17 @@ Console.WriteLine("SetOnObject, GetFromObject, RemoveFromObject: OK");
 info.SaveRecipeDataToXml(CacheKey.CacheForTool);
 info.LoadRecipeDataFromXML(CacheKey.CacheForTool);
 Console.WriteLine("SaveRecipeDataToXml and LoadRecipeDataFromXML under CacheForTool: OK");
-try
+PrintError("SaveRecipeDataToXml under an unknown key", () => info.SaveRecipeDataToXml((CacheKey) 5));
+
+// Calls that end in an error status print the exception that Interop.Check throws.
+static void PrintError(string call, Action action)
 {
-  info.SaveRecipeDataToXml((CacheKey) 5);
-}
-catch (Autodesk.AutoCAD.Runtime.Exception e)
-{
-  Console.WriteLine($"SaveRecipeDataToXml under an unknown key: {e.Message}");
+  try
+  {
+    action();
+  }
+  catch (Autodesk.AutoCAD.Runtime.Exception e)
+  {
+    Console.WriteLine($"{call}: {e.Message}");
+  }
 }

@@ -53,11 +53,16 @@ Obj *Host_Create(const char *cls) {
   return o;
 }
 
-static char16_t *U16Dup(const char16_t *s) {
+static size_t U16Len(const char16_t *s) {
   size_t n = 0;
   while (s[n]) {
     n++;
   }
+  return n;
+}
+
+static char16_t *U16Dup(const char16_t *s) {
+  size_t n = U16Len(s);
   return memcpy(malloc((n + 1) * sizeof(char16_t)), s, (n + 1) * sizeof(char16_t));
 }
 
@@ -196,10 +201,7 @@ char16_t **ComponentIdentifier_RecipeIdString(Obj *id) { return &id->str[RecipeI
 char16_t **ComponentIdentifier_ComponentIdString(Obj *id) {
   char ids[48];
   int n = snprintf(ids, sizeof ids, "/%ld/%ld", (long) id->f[Table], (long) id->f[Row]);
-  size_t g = 0;
-  while (id->str[DatabaseGuid][g]) {
-    g++;
-  }
+  size_t g = U16Len(id->str[DatabaseGuid]);
   free(id->str[IdText]);
   id->str[IdText] = malloc((g + n + 1) * sizeof(char16_t));
   memcpy(id->str[IdText], id->str[DatabaseGuid], g * sizeof(char16_t));
@@ -257,29 +259,27 @@ Obj *RecipeInfoAccGetDatabase(Obj *info) { return info->db; }
    attaching or storing copies the information's parts, reading them back copies them again. */
 static Obj xmlCache[2];
 
+static int HasParts(Obj *o) {
+  return !o ? NullPointer : !o->parts[DatabaseData] ? InvalidInput : Ok;
+}
+
 static int CopyParts(Obj *to, Obj *from) {
-  if (!to || !from) {
-    return NullPointer;
+  int status = to ? HasParts(from) : NullPointer;
+  if (status == Ok) {
+    memcpy(to->parts, from->parts, sizeof to->parts);
   }
-  if (!from->parts[DatabaseData]) {
-    return InvalidInput;
-  }
-  memcpy(to->parts, from->parts, sizeof to->parts);
-  return Ok;
+  return status;
 }
 
 int RecipeInfoSetOnObject(Obj *info, Obj *obj) { return CopyParts(obj, info); }
 int RecipeInfoGetFromObject(Obj *info, Obj *obj) { return CopyParts(info, obj); }
 
 int RecipeInfoRemoveFromObject(Obj *info, Obj *obj) {
-  if (!obj) {
-    return NullPointer;
+  int status = HasParts(obj);
+  if (status == Ok) {
+    memset(obj->parts, 0, sizeof obj->parts);
   }
-  if (!obj->parts[DatabaseData]) {
-    return InvalidInput;
-  }
-  memset(obj->parts, 0, sizeof obj->parts);
-  return Ok;
+  return status;
 }
 
 int RecipeInfoSaveRecipeDataToXml(Obj *info, int key) {

@@ -8,7 +8,7 @@ namespace Autodesk.Aec.Recipe
   /// <summary>
   /// Builder whose managed layer adds only a typed accessor and constructors.
   /// </summary>
-  [Wrapper("ComponentBuilderCurrentSpace")]
+  [Wrapper("AecRcpCompBldrCurSpace")]
   public sealed class ComponentBuilderCurrentSpace : ComponentBuilder
   {
     /// <summary>

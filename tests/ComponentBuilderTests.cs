@@ -12,7 +12,7 @@ public class ComponentBuilderTests
   [Fact]
   public void EntitiesAreAppendedAndTheLastComesBackAsItsOwnType()
   {
-    using var builder = FromHost<ComponentBuilderCurrentSpace>("ComponentBuilderCurrentSpace");
+    using var builder = FromHost<ComponentBuilderCurrentSpace>("AecRcpCompBldrCurSpace");
     Assert.Null(builder.GetLastEntity());
     var hatch = new Hatch();
     IntPtr hatchPointer = hatch.UnmanagedObject;
@@ -60,7 +60,7 @@ public class ComponentBuilderTests
   [Fact]
   public void OptionsSetTheBuildersFlags()
   {
-    using var builder = FromHost<ComponentBuilderCurrentSpace>("ComponentBuilderCurrentSpace");
+    using var builder = FromHost<ComponentBuilderCurrentSpace>("AecRcpCompBldrCurSpace");
     builder.SetAllowPartial(true);
     builder.SetAddDetailSubComponentId(true);
     Assert.Equal(1, Field(builder, "allowPartial"));

@@ -40,9 +40,9 @@ namespace Autodesk.Aec.Recipe
     {
       bool ret = false;
       // Comparing against null returns false instead of calling native code.
-      if (componentIdentifier != (ComponentIdentifier) null)
+      if (componentIdentifier != null)
       {
-        ret = ComponentIdentifier_op_Equality(this.GetImpObj(), componentIdentifier != null ? (AecRcpCompId *) componentIdentifier.UnmanagedObject.ToPointer() : null) != 0 ? true : false;
+        ret = ComponentIdentifier_op_Equality(this.GetImpObj(), componentIdentifier != null ? (AecRcpCompId *) componentIdentifier.UnmanagedObject.ToPointer() : null) != 0;
       }
       GC.KeepAlive(this);
       return ret;
